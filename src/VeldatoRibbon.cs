@@ -881,7 +881,7 @@ namespace Veldato
 
         public async void CheckUpdates_Click(IRibbonControl control)
         {
-            await OnlineFunctions.CheckUpdates(9, "https://updates.addin-support.example/latestversion", true);
+            await OnlineFunctions.CheckUpdates(9, CommonTools.GetKeyFromWindowsRegistry("UpdateUrl") ?? "https://updates.addin-support.example/latestversion", true);
         }
 
         public void GoToWebsite_Click(IRibbonControl control)

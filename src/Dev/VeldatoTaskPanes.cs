@@ -106,6 +106,11 @@ namespace Veldato
             quickTemplatesSettingsTaskPane.VisibleChanged += QuickTemplatesSettingsTaskPane_VisibleChanged;
         }
 
+        private void ClonePropertiesTaskPane_VisibleChanged(object sender, System.EventArgs e)
+        {
+            (((sender as CustomTaskPane).Control) as ClonePropertiesControl).EnableSelectableOnly(Globals.ThisAddIn.Application.ActiveWindow.Selection);
+        }
+
         private void QuickTemplatesSettingsTaskPane_VisibleChanged(object sender, System.EventArgs e)
         {
             (((sender as CustomTaskPane).Control) as QuickTemplatesSettingsControl).RefreshTemplates();

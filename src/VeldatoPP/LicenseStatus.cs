@@ -1,0 +1,10 @@
+namespace Veldato
+{
+    enum LicenseStatus
+    {
+        NoLicense,
+        LicenseNotValid,
+        LicenseExpired,
+        LicenseOK
+    }
+}

@@ -60,7 +60,8 @@ namespace Microsoft.Office.Interop.Outlook
         public void Add(string Source)
         {
             // Outlook reads the file when it is attached: the caller may delete it right after.
-            this.Files.Add(new KeyValuePair<string, byte[]>(Path.GetFileName(Source), File.ReadAllBytes(Source)));
+            // Its name follows the last folder separator, "\\" as well as "/", as on Windows.
+            this.Files.Add(new KeyValuePair<string, byte[]>(Source.Substring(Source.LastIndexOfAny(new[] { '/', '\\' }) + 1), File.ReadAllBytes(Source)));
         }
     }
 }

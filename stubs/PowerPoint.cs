@@ -204,14 +204,15 @@ namespace Microsoft.Office.Interop.PowerPoint
 
         public string FullName { get; private set; }
 
+        // PowerPoint, a Windows program, takes "\\" as a folder separator too.
         public string Name
         {
-            get { return this.FullName == null ? this.untitledName : System.IO.Path.GetFileName(this.FullName); }
+            get { return this.FullName == null ? this.untitledName : this.FullName.Substring(this.FullName.LastIndexOfAny(new[] { '/', '\\' }) + 1); }
         }
 
         public string Path
         {
-            get { return this.FullName == null ? string.Empty : System.IO.Path.GetDirectoryName(this.FullName); }
+            get { return this.FullName == null ? string.Empty : this.FullName.Substring(0, Math.Max(this.FullName.LastIndexOfAny(new[] { '/', '\\' }), 0)); }
         }
 
         public MsoTriState ReadOnly { get; internal set; }

@@ -74,7 +74,11 @@ namespace Microsoft.Office.Interop.PowerPoint
         {
             Shape shape = new Shape { Type = MsoShapeType.msoPlaceholder, IsTitle = isTitle, TextFrame = new TextFrame() };
             shape.TextFrame.Font.Size = fontSize;
-            shape.TextFrame.ParagraphFormat.Bullet.Visible = isTitle ? MsoTriState.msoFalse : MsoTriState.msoTrue;
+            if (!isTitle)
+            {
+                shape.TextFrame.ParagraphFormat.Bullet.Visible = MsoTriState.msoTrue;
+                shape.TextFrame.ParagraphFormat.Bullet.Type = PpBulletType.ppBulletUnnumbered;
+            }
             shape.Fill.Visible = MsoTriState.msoFalse;
             shape.Line.Visible = MsoTriState.msoFalse;
             return this.Add(shape, name, left, top, width, height);

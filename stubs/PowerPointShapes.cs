@@ -523,7 +523,7 @@ namespace Microsoft.Office.Interop.PowerPoint
         public MsoTriState Animate { get; set; } = MsoTriState.msoFalse;
     }
 
-    /// <summary>The effects a shape carries: what the effect formats below read and set.</summary>
+    /// <summary>The effects a shape carries: what the effect formats below set.</summary>
     internal class ShapeEffects
     {
         public MsoReflectionType Reflection { get; set; }
@@ -537,78 +537,79 @@ namespace Microsoft.Office.Interop.PowerPoint
         public MsoTriState Shadow { get; set; }
     }
 
-    public class ReflectionFormat
+    /// <summary>An effect of the shapes of a range: setting it sets it on every shape.</summary>
+    public abstract class EffectFormat
     {
         private readonly List<Shape> shapes;
 
-        internal ReflectionFormat(List<Shape> shapes)
+        internal EffectFormat(List<Shape> shapes)
         {
             this.shapes = shapes;
+        }
+
+        internal void Set(Action<ShapeEffects> set)
+        {
+            this.shapes.ForEach(s => set(s.Effects));
+        }
+    }
+
+    public class ReflectionFormat : EffectFormat
+    {
+        internal ReflectionFormat(List<Shape> shapes) : base(shapes)
+        {
         }
 
         public MsoReflectionType Type
         {
-            set { this.shapes.ForEach(s => s.Effects.Reflection = value); }
+            set { this.Set(e => e.Reflection = value); }
         }
     }
 
-    public class SoftEdgeFormat
+    public class SoftEdgeFormat : EffectFormat
     {
-        private readonly List<Shape> shapes;
-
-        internal SoftEdgeFormat(List<Shape> shapes)
+        internal SoftEdgeFormat(List<Shape> shapes) : base(shapes)
         {
-            this.shapes = shapes;
         }
 
         public MsoSoftEdgeType Type
         {
-            set { this.shapes.ForEach(s => s.Effects.SoftEdge = value); }
+            set { this.Set(e => e.SoftEdge = value); }
         }
     }
 
-    public class GlowFormat
+    public class GlowFormat : EffectFormat
     {
-        private readonly List<Shape> shapes;
-
-        internal GlowFormat(List<Shape> shapes)
+        internal GlowFormat(List<Shape> shapes) : base(shapes)
         {
-            this.shapes = shapes;
         }
 
         public float Radius
         {
-            set { this.shapes.ForEach(s => s.Effects.Glow = value); }
+            set { this.Set(e => e.Glow = value); }
         }
     }
 
-    public class ThreeDFormat
+    public class ThreeDFormat : EffectFormat
     {
-        private readonly List<Shape> shapes;
-
-        internal ThreeDFormat(List<Shape> shapes)
+        internal ThreeDFormat(List<Shape> shapes) : base(shapes)
         {
-            this.shapes = shapes;
         }
 
         public MsoTriState Visible
         {
-            set { this.shapes.ForEach(s => s.Effects.ThreeD = value); }
+            set { this.Set(e => e.ThreeD = value); }
         }
     }
 
-    public class ShadowFormat
+    public class ShadowFormat : EffectFormat
     {
-        private readonly List<Shape> shapes;
-
-        internal ShadowFormat(List<Shape> shapes)
+        internal ShadowFormat(List<Shape> shapes) : base(shapes)
         {
-            this.shapes = shapes;
         }
 
         public MsoTriState Visible
         {
-            set { this.shapes.ForEach(s => s.Effects.Shadow = value); }
+            set { this.Set(e => e.Shadow = value); }
         }
     }
 

@@ -4,7 +4,6 @@ using System.Linq;
 using System.Windows.Forms;
 using Microsoft.Office.Core;
 using Microsoft.Office.Interop.PowerPoint;
-using Microsoft.Win32;
 using Xunit;
 
 namespace Veldato.Tests
@@ -27,7 +26,7 @@ namespace Veldato.Tests
             Assert.Contains("Subject: " + name, mail);
             Assert.Contains("Attachment: " + name + ".pptx", mail);
             Assert.Contains("Attachment: " + name + ".pdf", mail);
-            Assert.False(pane.Visible && this.AddIn.CustomTaskPanes.Any(p => p.Visible));
+            Assert.DoesNotContain(this.AddIn.CustomTaskPanes, p => p.Visible);
             Assert.Equal(new[] { this.Deck }, this.PowerPoint.OpenPresentations);
         }
 

@@ -2,7 +2,6 @@ using System.IO;
 using System.Linq;
 using Microsoft.Office.Core;
 using Microsoft.Office.Interop.PowerPoint;
-using Microsoft.Win32;
 using Xunit;
 
 namespace Veldato.Tests

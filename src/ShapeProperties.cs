@@ -379,7 +379,7 @@ namespace Veldato
             }
 
             // Here lastly we set the texts BULLET format parameters
-            if(bullets)
+            if(bullets && BulletVisible != null)
             {
                 shape.TextFrame.TextRange.ParagraphFormat.Bullet.Style = (PpNumberedBulletStyle) BulletStyle;
                 shape.TextFrame.TextRange.ParagraphFormat.Bullet.Type = (PpBulletType) BulletType;

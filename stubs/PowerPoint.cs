@@ -376,6 +376,15 @@ namespace Microsoft.Office.Interop.PowerPoint
             this.Change(selected, new List<Slide>());
         }
 
+        /// <summary>As PowerPoint does, a selected shape that is deleted leaves the selection with a selection change.</summary>
+        internal void Drop(Shape shape)
+        {
+            if (this.shapes.Contains(shape))
+            {
+                this.Change(this.LiveShapes(), this.slides);
+            }
+        }
+
         internal void Change(List<Shape> shapes, List<Slide> slides)
         {
             this.shapes = shapes;

@@ -268,8 +268,10 @@ namespace Microsoft.Office.Interop.PowerPoint
         {
             if (this.Slide != null)
             {
-                this.Slide.Items.Remove(this);
+                Slide slide = this.Slide;
+                slide.Items.Remove(this);
                 this.Slide = null;
+                slide.Presentation.Windows.ForEach(w => w.Selection.Drop(this));
             }
             else if (this.Group != null)
             {

@@ -41,8 +41,11 @@ namespace Veldato.Tests
             Check(pane, "positionCheckBox", false);
             Assert.False(((CheckBox)pane.Controls.Find("selectAllCheckBox", true)[0]).Checked);
 
+            Check(pane, "bulletCheckBox", false);
             this.Select(model);
             ClickButton(pane, "pickButton");
+            // Ticked after the pick, the bullets have no picked format: nothing is set for them
+            Check(pane, "bulletCheckBox", true);
             this.Select(target, this.Shape(2, "Oval 4"));
             Assert.False(pane.Controls.Find("pickButton", true)[0].Enabled);
             ClickButton(pane, "setButton");

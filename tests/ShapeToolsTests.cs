@@ -35,9 +35,15 @@ namespace Veldato.Tests
         [InlineData("TouchDown", "Rectangle 2", 60, 110)]
         [InlineData("TouchLeft", "Rectangle 3", 240, 200)]
         [InlineData("TouchRight", "Rectangle 2", 120, 150)]
-        public void TouchStacksTheShapesAgainstTheFirstInThatDirection(string id, string moved, float left, float top)
+        [InlineData("TouchUp", "Rectangle 3", 300, 290, 170)]
+        public void TouchStacksTheShapesAgainstTheFirstInThatDirection(string id, string moved, float left, float top, float overlappingBoxTop = 0)
         {
             this.Select(this.first, this.second);
+            if (overlappingBoxTop > 0)
+            {
+                // A third box, 50 high, sorted between the two and overlapping both: each still touches the one before it
+                this.AddBox(100, overlappingBoxTop, 100, 50).Select(MsoTriState.msoFalse);
+            }
             this.Click(id);
             Assert.Equal(new[] { left, top }, new[] { this.Shape(2, moved).Left, this.Shape(2, moved).Top });
         }

@@ -59,15 +59,15 @@ namespace Veldato.Tests
         public void DoubleBlanksGoOnThisSlideOrOnAllSlides()
         {
             Shape cell = this.table.Table.Rows[2].Cells[1].Shape;
-            cell.TextFrame.TextRange.Text = "North  and   south";
+            cell.TextFrame.TextRange.Text = "North  and   south\r\rEast \vwest";
 
             PresentationTools.RemoveDoubeBlank(this.Deck.Slides[2]);
             Assert.Equal("First box\rwith two paragraphs", this.box.TextFrame.TextRange.Text);
             Assert.Equal("Too many blanks\rSecond paragraph\rThird paragraph", this.Shape(2, "TextBox 5").TextFrame.TextRange.Text);
-            Assert.Equal("North  and   south", cell.TextFrame.TextRange.Text);
+            Assert.Equal("North  and   south\r\rEast \vwest", cell.TextFrame.TextRange.Text);
 
             PresentationTools.RemoveDoubeBlank(this.Deck.Slides);
-            Assert.Equal("North and south", cell.TextFrame.TextRange.Text);
+            Assert.Equal("North and south\r\rEast \vwest", cell.TextFrame.TextRange.Text);
         }
 
         [Fact]
@@ -76,6 +76,7 @@ namespace Veldato.Tests
             Shape source = this.Shape(2, "TextBox 5");
             this.Select(source);
             this.Click("SplitInBoxes");
+            Assert.Equal(false, this.Callback("SplitInBoxes", "getEnabled"));
 
             Shape[] boxes = this.Deck.Slides[2].Shapes.Cast<Shape>().Where(s => s.Type == MsoShapeType.msoTextBox).ToArray();
             Assert.Equal(new[] { "Too  many   blanks", "Second paragraph", "Third paragraph" }, boxes.Select(b => b.TextFrame.TextRange.Text));

@@ -54,32 +54,32 @@ namespace Veldato
         }
         public static void StackObjects(PowerPoint.ShapeRange shapeRange, Position position)
         {
+            // The shapes are sorted once, before any of them is moved, so that each one touches the one before it
+            List<int> indexOrder = CommonTools.SortShapesByPosition(shapeRange, position == Position.Left ? CommonTools.SortOrderType.SortLeft
+                : position == Position.Bottom ? CommonTools.SortOrderType.SortBottom
+                : position == Position.Right ? CommonTools.SortOrderType.SortRight : CommonTools.SortOrderType.SortTop);
             for (int index = 1; index < shapeRange.Count; index++)
             {
                 switch (position)
                 {
                     case Position.Top:
                         {
-                            List<int> indexOrder = CommonTools.SortShapesByPosition(shapeRange, CommonTools.SortOrderType.SortTop);
                             shapeRange[indexOrder[index]].Top = (shapeRange[indexOrder[index - 1]].Top + shapeRange[indexOrder[index - 1]].Height);
                         }
 
                         break;
                     case Position.Left:
                         {
-                            List<int> indexOrder = CommonTools.SortShapesByPosition(shapeRange, CommonTools.SortOrderType.SortLeft);
                             shapeRange[indexOrder[index]].Left = (shapeRange[indexOrder[index - 1]].Left + shapeRange[indexOrder[index - 1]].Width);
                         }
                         break;
                     case Position.Bottom:
                         {
-                            List<int> indexOrder = CommonTools.SortShapesByPosition(shapeRange, CommonTools.SortOrderType.SortBottom);
                             shapeRange[indexOrder[index]].Top = (shapeRange[indexOrder[index - 1]].Top - shapeRange[indexOrder[index]].Height);
                         }
                         break;
                     case Position.Right:
                         {
-                            List<int> indexOrder = CommonTools.SortShapesByPosition(shapeRange, CommonTools.SortOrderType.SortRight);
                             shapeRange[indexOrder[index]].Left = (shapeRange[indexOrder[index - 1]].Left - shapeRange[indexOrder[index]].Width);
                         }
                         break;

@@ -287,7 +287,7 @@ namespace Veldato
         }
         private static void RemoveDoubleBlanksShape(PowerPoint.Shape shape)
         {
-            var regex = Regex.Matches(shape.TextFrame.TextRange.Text, "[\\s]{2,}");
+            var regex = Regex.Matches(shape.TextFrame.TextRange.Text, "[^\\S\\r\\n\\v]{2,}");
             var matches = new List<string>();
 
             foreach (Match item in regex)

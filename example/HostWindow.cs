@@ -1,6 +1,6 @@
 // The example's one window: the ribbon drawn from the add-in's XML with its callbacks, the active
 // presentation's slides and the active slide's shapes (their selection is the presentation's), and the
-// visible task panes. As in Office, a callback that throws leaves the control as it was.
+// visible task panes. As in Office, a control whose callback throws keeps its default state.
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -135,6 +135,7 @@ namespace VeldatoExample
                 menuItem.Enabled = this.State(item, "enabled", "getEnabled", true);
                 menuItem.Click += (s, e) => this.Act(() => this.Call((string)item.Attribute("onAction"), new RibbonControl((string)item.Attribute("id"))));
             }
+            strip.Closed += (s, e) => this.BeginInvoke((Action)strip.Dispose);
             strip.Show(button, new Point(0, button.Height));
         }
 
@@ -234,6 +235,10 @@ namespace VeldatoExample
 
         private void RefreshPanes(PowerPoint.Presentation presentation)
         {
+            foreach (Label title in this.panePanel.Controls.OfType<Label>().ToList())
+            {
+                title.Dispose();
+            }
             this.panePanel.Controls.Clear();
             foreach (CustomTaskPane pane in this.addIn.CustomTaskPanes)
             {

@@ -58,9 +58,9 @@ namespace Veldato
             {
                 foreach (Cell cell in row.Cells)
                 {
-                    string cellSignature = cell.Shape.Height.ToString()
-                        + cell.Shape.Width.ToString()
-                        + cell.Shape.Top.ToString() 
+                    string cellSignature = cell.Shape.Height.ToString() + ";"
+                        + cell.Shape.Width.ToString() + ";"
+                        + cell.Shape.Top.ToString() + ";"
                         + cell.Shape.Left.ToString();
 
                     if (!usedCells.Contains(cellSignature))

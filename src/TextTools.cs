@@ -122,6 +122,10 @@ namespace Veldato
                 }
             }
 
+            if (Globals.ThisAddIn.Application.ActiveWindow.Selection.Type != PpSelectionType.ppSelectionShapes)
+            {
+                return;
+            }
             shapeRange = Globals.ThisAddIn.Application.ActiveWindow.Selection.ShapeRange;
 
             List<string> usedParagraphs = new List<string>();

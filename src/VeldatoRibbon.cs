@@ -672,23 +672,25 @@ namespace Veldato
                     DrawingTools.ProgressIndicator(this.activeSlide, numDialog.DialogNumValue, DrawingTools.ProgressType.ProgressBar);
                     break;
             }
+            numDialog.Dispose();
         }
 
         public void FitTable_Click(IRibbonControl control)
         {
             Table table = this.selectedShapeRange[1].Table;
-            NumDialog fitTableNumDialog = new NumDialog("Select number of Rows", "How many rows do you want to keep in this slide?", 1, table.Rows.Count, 1, table.Rows.Count, true);
-
-            if (fitTableNumDialog.ShowDialog() == DialogResult.Cancel)
-                return;
-
-            if (table.Rows.Count - fitTableNumDialog.HeaderRowsCount < fitTableNumDialog.DialogNumValue)
+            using (NumDialog fitTableNumDialog = new NumDialog("Select number of Rows", "How many rows do you want to keep in this slide?", 1, table.Rows.Count, 1, table.Rows.Count, true))
             {
-                MessageBox.Show("The selected rows number exceeds the available one.", "VeldatoToolkit", MessageBoxButtons.OK, MessageBoxIcon.Warning);
-                return;
-            }
+                if (fitTableNumDialog.ShowDialog() == DialogResult.Cancel)
+                    return;
 
-            TableTools.FitTable(table, this.activeSlide, fitTableNumDialog.DialogNumValue, fitTableNumDialog.KeepHeaders, fitTableNumDialog.HeaderRowsCount);
+                if (table.Rows.Count - fitTableNumDialog.HeaderRowsCount < fitTableNumDialog.DialogNumValue)
+                {
+                    MessageBox.Show("The selected rows number exceeds the available one.", "VeldatoToolkit", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    return;
+                }
+
+                TableTools.FitTable(table, this.activeSlide, fitTableNumDialog.DialogNumValue, fitTableNumDialog.KeepHeaders, fitTableNumDialog.HeaderRowsCount);
+            }
         }
 
         public void ConvertTable_Click(IRibbonControl control)
@@ -822,7 +824,7 @@ namespace Veldato
             }
             catch (Exception e)
             {
-                if (control.Id == "Custom_template")
+                if (control.Id == "Custom_template" && !File.Exists(filename))
                 {
                     // The file doesn't exist yet - Create new Presentation, Save it, Open it
                     Presentation pres = this.application.Presentations.Add();

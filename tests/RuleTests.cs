@@ -41,7 +41,7 @@ namespace Veldato.Tests
         }
 
         [Fact]
-        public void NewVersionCarriesTheVersionNumberOverTen()
+        public void NewVersionCarriesTheVersionNumberOverTenAndWarnsWithoutOne()
         {
             this.Deck.SaveAs(Path.Combine(this.Folder, "Budget V09 final.pptx"));
             Assert.Equal(true, this.Callback("SaveNewVersion", "getEnabled"));
@@ -50,6 +50,9 @@ namespace Veldato.Tests
 
             this.Deck.SaveAs(Path.Combine(this.Folder, "Budget.pptx"));
             Assert.Equal(false, this.Callback("SaveNewVersion", "getEnabled"));
+            this.AnswerDialogs("OK");
+            this.Click("SaveNewVersion");
+            Assert.Equal("Budget.pptx", this.Deck.Name);
         }
 
         [Fact]

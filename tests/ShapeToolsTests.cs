@@ -229,5 +229,14 @@ namespace Veldato.Tests
             this.Click(id);
             Assert.Equal(new[] { model, alike }, this.Deck.Windows[1].Selection.ShapeRange.Cast<Shape>());
         }
+
+        [Fact]
+        public void SelectSameByFontFromAPictureAddsNoShape()
+        {
+            Shape picture = this.Shape(2, "Picture 6");
+            this.Select(picture);
+            this.Click("FontType");
+            Assert.Equal(new[] { picture }, this.Deck.Windows[1].Selection.ShapeRange.Cast<Shape>());
+        }
     }
 }

@@ -136,7 +136,11 @@ namespace Veldato
 
         public void ShowPane(Presentation presentation, PaneType paneType)
         {
-            int customDpiX = (int)System.Drawing.Graphics.FromHwnd(System.IntPtr.Zero).DpiX;
+            int customDpiX;
+            using (Graphics screen = Graphics.FromHwnd(System.IntPtr.Zero))
+            {
+                customDpiX = (int)screen.DpiX;
+            }
             int paneWidth;
 
             switch (customDpiX)

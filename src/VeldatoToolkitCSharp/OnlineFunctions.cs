@@ -53,11 +53,14 @@ namespace Veldato
             Uri uri = new Uri(serverVersion.DownloadURL);
             string executableName = @"\" + Path.GetFileName(uri.LocalPath);
             string filename = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + @"\EazyToolkitPP" + executableName;
-            var fileStream = File.Create(filename);
-            await responseStream.CopyToAsync(fileStream);
-            fileStream.Flush();
-            fileStream.Close();
-            responseStream.Close();
+            using (var fileStream = File.Create(filename))
+            using (responseStream)
+            {
+                await responseStream.CopyToAsync(fileStream);
+                fileStream.Flush();
+                fileStream.Close();
+                responseStream.Close();
+            }
 
             // after download, check md5
             FileStream md5Stream = File.OpenRead(filename);

@@ -309,6 +309,11 @@ namespace Veldato
         {
             var oldName = application.ActivePresentation.Name;
             var regex = Regex.Match(oldName, @"[vV][0-9]{2}(\D|\b)");
+            if (!regex.Success)
+            {
+                MessageBox.Show("The file name has no version number!", "VeldatoToolkit", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
+            }
             var versionNumber = int.Parse(regex.Value.Substring(1,2));
             versionNumber++;
             var newVersion = versionNumber.ToString().PadLeft(2, '0');

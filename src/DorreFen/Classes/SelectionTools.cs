@@ -47,22 +47,22 @@ namespace Veldato
                         shape.Select(Microsoft.Office.Core.MsoTriState.msoFalse);
                         break;
                     case SelectionCriteria.FontType:
-                        if (shape.HasTextFrame != Microsoft.Office.Core.MsoTriState.msoTrue) continue;
+                        if (shape.HasTextFrame != Microsoft.Office.Core.MsoTriState.msoTrue || shapeRange[1].HasTextFrame != Microsoft.Office.Core.MsoTriState.msoTrue) continue;
                         if (shape.TextFrame.TextRange.Font.Name != shapeRange[1].TextFrame.TextRange.Font.Name) continue;
                         shape.Select(Microsoft.Office.Core.MsoTriState.msoFalse);
                         break;
                     case SelectionCriteria.FontSize:
-                        if (shape.HasTextFrame != Microsoft.Office.Core.MsoTriState.msoTrue) continue;
+                        if (shape.HasTextFrame != Microsoft.Office.Core.MsoTriState.msoTrue || shapeRange[1].HasTextFrame != Microsoft.Office.Core.MsoTriState.msoTrue) continue;
                         if (shape.TextFrame.TextRange.Font.Size != shapeRange[1].TextFrame.TextRange.Font.Size) continue;
                         shape.Select(Microsoft.Office.Core.MsoTriState.msoFalse);
                         break;
                     case SelectionCriteria.FontColor:
-                        if (shape.HasTextFrame != Microsoft.Office.Core.MsoTriState.msoTrue) continue;
+                        if (shape.HasTextFrame != Microsoft.Office.Core.MsoTriState.msoTrue || shapeRange[1].HasTextFrame != Microsoft.Office.Core.MsoTriState.msoTrue) continue;
                         if (shape.TextFrame.TextRange.Font.Color.RGB != shapeRange[1].TextFrame.TextRange.Font.Color.RGB) continue;
                         shape.Select(Microsoft.Office.Core.MsoTriState.msoFalse);
                         break;
                     case SelectionCriteria.Text:
-                        if (shape.HasTextFrame != Microsoft.Office.Core.MsoTriState.msoTrue) continue;
+                        if (shape.HasTextFrame != Microsoft.Office.Core.MsoTriState.msoTrue || shapeRange[1].HasTextFrame != Microsoft.Office.Core.MsoTriState.msoTrue) continue;
                         if (shape.TextFrame.TextRange.Text != shapeRange[1].TextFrame.TextRange.Text) continue;
                         shape.Select(Microsoft.Office.Core.MsoTriState.msoFalse);
                         break;

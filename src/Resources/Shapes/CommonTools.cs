@@ -120,6 +120,7 @@ namespace Veldato
             }
             if (Registry.GetValue(key) == null)
             {
+                Registry.Close();
                 return null;
             }
             string value = Registry.GetValue(key).ToString();

@@ -259,8 +259,8 @@ namespace Veldato
         }
         public static void Swap(PowerPoint.ShapeRange shapeRange, ShapesFunctionsSettings shapesFunctionsSettings)
         {
-            ShapesFunctionsSettings.HandleValues verticalAlign = shapesFunctionsSettings.SwapPositionHandleHorizontal;
-            ShapesFunctionsSettings.HandleValues horizontalAlign = shapesFunctionsSettings.SwapPositionHandleVertical;
+            ShapesFunctionsSettings.HandleValues horizontalAlign = shapesFunctionsSettings.SwapPositionHandleHorizontal;
+            ShapesFunctionsSettings.HandleValues verticalAlign = shapesFunctionsSettings.SwapPositionHandleVertical;
 
             float topA = shapeRange[1].Top;
             float leftA = shapeRange[1].Left;
@@ -274,7 +274,7 @@ namespace Veldato
 
 
             // align horizontal 
-            switch (verticalAlign)
+            switch (horizontalAlign)
             {
 
                 case ShapesFunctionsSettings.HandleValues.Left:
@@ -296,7 +296,7 @@ namespace Veldato
             }
 
             // align verticaly
-            switch (horizontalAlign)
+            switch (verticalAlign)
             {
                 case ShapesFunctionsSettings.HandleValues.Top:
                     shapeRange[1].Top = topB;

@@ -193,14 +193,14 @@ namespace Veldato
         {
             for (int index = 1; index <= shapeRange.Count; index++)
             {
-                shapeRange[index].Fill.Transparency = (shapeRange[index].Fill.Transparency > 0.1) ? shapeRange[index].Fill.Transparency - (float)0.1 : (float)0;
+                shapeRange[index].Fill.Transparency = (shapeRange[index].Fill.Transparency > 0.1) ? shapeRange[index].Fill.Transparency - 0.1f : 0f;
             }
         }
         public static void DecreaseOpacity(PowerPoint.ShapeRange shapeRange)
         {
             for (int index = 1; index <= shapeRange.Count; index++)
             {
-                shapeRange[index].Fill.Transparency = (shapeRange[index].Fill.Transparency < 0.9) ? shapeRange[index].Fill.Transparency + (float)0.1 : (float)1;
+                shapeRange[index].Fill.Transparency = (shapeRange[index].Fill.Transparency < 0.9) ? shapeRange[index].Fill.Transparency + 0.1f : 1f;
             }
         }
         public static void RemoveOutline(PowerPoint.ShapeRange shapeRange)
@@ -234,16 +234,16 @@ namespace Veldato
             switch (shapesFunctionsSettings.RoundedCornersLevel)
             {
                 case ShapesFunctionsSettings.RoundedCornersLevelValues.High:
-                    radius = (float)0.3;
+                    radius = 0.3f;
                     break;
                 case ShapesFunctionsSettings.RoundedCornersLevelValues.Medium:
-                    radius = (float)0.2;
+                    radius = 0.2f;
                     break;
                 case ShapesFunctionsSettings.RoundedCornersLevelValues.Low:
-                    radius = (float)0.1;
+                    radius = 0.1f;
                     break;
                 default:
-                    radius = (float)0.2;
+                    radius = 0.2f;
                     break;
             }
             try
@@ -479,7 +479,7 @@ namespace Veldato
                         percentageShape.Line.Visible = Office.MsoTriState.msoFalse;
                         percentageShape.Fill.ForeColor.RGB = 0;
                         percentageShape.Adjustments[1] = 270;
-                        percentageShape.Adjustments[2] = ((float)360 * ((float)percentage / 100)) + 270;
+                        percentageShape.Adjustments[2] = (360f * (percentage / 100f)) + 270;
                         containerOval.Select(Office.MsoTriState.msoTrue);
                         percentageShape.Select(Office.MsoTriState.msoFalse);
                         Globals.ThisAddIn.Application.ActiveWindow.Selection.ShapeRange.Group().LockAspectRatio = Office.MsoTriState.msoTrue;
@@ -488,7 +488,7 @@ namespace Veldato
             }
             else if (progressType == ProgressType.ProgressBar)
             {
-                PowerPoint.Shape containerBar = slide.Shapes.AddShape(Office.MsoAutoShapeType.msoShapeRectangle, 0, 0, 50, (float)12.5);
+                PowerPoint.Shape containerBar = slide.Shapes.AddShape(Office.MsoAutoShapeType.msoShapeRectangle, 0, 0, 50, 12.5f);
                 containerBar.Line.ForeColor.RGB = 0;
                 containerBar.Fill.Visible = Office.MsoTriState.msoFalse;
 
@@ -504,7 +504,7 @@ namespace Veldato
                         break;
                     default:
 
-                        PowerPoint.Shape percentageBar = slide.Shapes.AddShape(Office.MsoAutoShapeType.msoShapeRectangle, 0, 0, (float)percentage / 2, (float)12.5);
+                        PowerPoint.Shape percentageBar = slide.Shapes.AddShape(Office.MsoAutoShapeType.msoShapeRectangle, 0, 0, percentage / 2f, 12.5f);
                         percentageBar.Line.Visible = Office.MsoTriState.msoFalse;
                         percentageBar.Fill.ForeColor.RGB = 0;
 

@@ -51,7 +51,7 @@ namespace Veldato
 
         private void sendButton_Click(object sender, EventArgs e)
         {
-            var _ = Globals.ThisAddIn.Application;
+            var application = Globals.ThisAddIn.Application;
 
             string tempSelectedSlidesPath = Path.GetTempPath() + @"\EazyToolkitPP\" + Path.GetRandomFileName();
             string tempFilePath = Path.GetTempPath() + @"\EazyToolkitPP\" + Filename;
@@ -59,8 +59,8 @@ namespace Veldato
             Microsoft.Office.Interop.PowerPoint.Presentation tempPresentation;
             if (selectedOnly.Checked)
             {
-                Microsoft.Office.Interop.PowerPoint.Slides allPresentationSlides = _.ActivePresentation.Slides;
-                Microsoft.Office.Interop.PowerPoint.SlideRange selectedSlides = _.ActiveWindow.Selection.SlideRange;
+                Microsoft.Office.Interop.PowerPoint.Slides allPresentationSlides = application.ActivePresentation.Slides;
+                Microsoft.Office.Interop.PowerPoint.SlideRange selectedSlides = application.ActiveWindow.Selection.SlideRange;
                 if (selectedSlides.Count == 0)
                 {
                    MessageBox.Show("Please select at least one slide.", "Send by email", MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -68,8 +68,8 @@ namespace Veldato
                 }
                 List<int> remainingSlides = CommonTools.SlidesDiffList(allPresentationSlides, selectedSlides);
 
-                _.ActivePresentation.SaveCopyAs(tempSelectedSlidesPath, Microsoft.Office.Interop.PowerPoint.PpSaveAsFileType.ppSaveAsOpenXMLPresentation); // Save as temp pptx(to keep animations)
-                Microsoft.Office.Interop.PowerPoint.Presentation tempPptxPresentation = _.Presentations.Open(tempSelectedSlidesPath, Office.MsoTriState.msoFalse, Office.MsoTriState.msoFalse, Office.MsoTriState.msoFalse);
+                application.ActivePresentation.SaveCopyAs(tempSelectedSlidesPath, Microsoft.Office.Interop.PowerPoint.PpSaveAsFileType.ppSaveAsOpenXMLPresentation); // Save as temp pptx(to keep animations)
+                Microsoft.Office.Interop.PowerPoint.Presentation tempPptxPresentation = application.Presentations.Open(tempSelectedSlidesPath, Office.MsoTriState.msoFalse, Office.MsoTriState.msoFalse, Office.MsoTriState.msoFalse);
                 foreach (int remainingSlide in remainingSlides)
                 {
                    tempPptxPresentation.Slides.FindBySlideID(remainingSlide).Delete();
@@ -86,7 +86,7 @@ namespace Veldato
             }
             else
             {
-                tempPresentation = _.ActivePresentation;
+                tempPresentation = application.ActivePresentation;
             }
 
             List<string> filePath = new List<string>();

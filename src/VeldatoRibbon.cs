@@ -585,9 +585,9 @@ namespace Veldato
         public void SendEmail_Click(IRibbonControl control)
         {
             RefreshLocals();
-            SendEmailControl control1 = (SendEmailControl)Globals.ThisAddIn.VeldatoTaskPanes.SendEmailTaskPanesDictionary[this.activePresentation].Control;
-            control1.Filename = Path.GetFileNameWithoutExtension(Globals.ThisAddIn.Application.ActivePresentation.Name);
-            control1.AllSlides = true;
+            SendEmailControl sendEmailControl = (SendEmailControl)Globals.ThisAddIn.VeldatoTaskPanes.SendEmailTaskPanesDictionary[this.activePresentation].Control;
+            sendEmailControl.Filename = Path.GetFileNameWithoutExtension(Globals.ThisAddIn.Application.ActivePresentation.Name);
+            sendEmailControl.AllSlides = true;
             Globals.ThisAddIn.VeldatoTaskPanes.ShowPane(this.activePresentation, VeldatoTaskPanes.PaneType.SendEmail);
         }
 

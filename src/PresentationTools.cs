@@ -251,7 +251,7 @@ namespace Veldato
         /// Remove all double blank spaces from texts
         /// </summary>
         /// <param name="slides"></param>
-        public static void RemoveDoubeBlank(PowerPoint.Slides slides)
+        public static void RemoveDoubleBlank(PowerPoint.Slides slides)
         {
             foreach (PowerPoint.Slide slide in slides)
             {
@@ -271,7 +271,7 @@ namespace Veldato
         /// <summary>
         /// Remove all double blank spaces from texts
         /// </summary>
-        public static void RemoveDoubeBlank(PowerPoint.Slide slide)
+        public static void RemoveDoubleBlank(PowerPoint.Slide slide)
         {
             foreach (PowerPoint.Shape shape in slide.Shapes)
             {

@@ -555,9 +555,9 @@ namespace Veldato
         public void RemoveDoubleBlank_Click(IRibbonControl control)
         {
             if (MessageBox.Show("Do you want to do it for all slides", "Remove Double Blanks", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
-                PresentationTools.RemoveDoubeBlank(allSlides);
+                PresentationTools.RemoveDoubleBlank(allSlides);
             else
-                PresentationTools.RemoveDoubeBlank(activeSlide);
+                PresentationTools.RemoveDoubleBlank(activeSlide);
         }
 
         public void SplitInBoxes_Click(IRibbonControl control)
@@ -591,7 +591,7 @@ namespace Veldato
             Globals.ThisAddIn.VeldatoTaskPanes.ShowPane(this.activePresentation, VeldatoTaskPanes.PaneType.SendEmail);
         }
 
-        public void CloneProprierties_Click(IRibbonControl control)
+        public void CloneProperties_Click(IRibbonControl control)
         {
             RefreshLocals();
             Globals.ThisAddIn.VeldatoTaskPanes.ShowPane(this.activePresentation, VeldatoTaskPanes.PaneType.CloneProperties);

@@ -61,12 +61,12 @@ namespace Veldato.Tests
             Shape cell = this.table.Table.Rows[2].Cells[1].Shape;
             cell.TextFrame.TextRange.Text = "North  and   south\r\rEast \vwest";
 
-            PresentationTools.RemoveDoubeBlank(this.Deck.Slides[2]);
+            PresentationTools.RemoveDoubleBlank(this.Deck.Slides[2]);
             Assert.Equal("First box\rwith two paragraphs", this.box.TextFrame.TextRange.Text);
             Assert.Equal("Too many blanks\rSecond paragraph\rThird paragraph", this.Shape(2, "TextBox 5").TextFrame.TextRange.Text);
             Assert.Equal("North  and   south\r\rEast \vwest", cell.TextFrame.TextRange.Text);
 
-            PresentationTools.RemoveDoubeBlank(this.Deck.Slides);
+            PresentationTools.RemoveDoubleBlank(this.Deck.Slides);
             Assert.Equal("North and south\r\rEast \vwest", cell.TextFrame.TextRange.Text);
         }
 

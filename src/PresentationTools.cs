@@ -51,27 +51,27 @@ namespace Veldato
             // Save copy as pptx with random name
             application.ActivePresentation.SaveCopyAs(copyPath, PowerPoint.PpSaveAsFileType.ppSaveAsOpenXMLPresentation); // Save to random name to grab the new file path
 
-            var newPrese = application.Presentations.Open(copyPath, Microsoft.Office.Core.MsoTriState.msoFalse); // Open new preseentation
+            var newPresentation = application.Presentations.Open(copyPath, Microsoft.Office.Core.MsoTriState.msoFalse); // Open new presentation
 
             // Delete unused slides on new presentation
-            foreach (var sideId in slideIDsToRemove)
+            foreach (var slideId in slideIDsToRemove)
             {
-                newPrese.Slides.FindBySlideID(sideId).Delete();
+                newPresentation.Slides.FindBySlideID(slideId).Delete();
             }
 
             // Remove blank sections in case slides of a manipulated section
-            for (int i = newPrese.SectionProperties.Count; i >= 1; i--)
+            for (int i = newPresentation.SectionProperties.Count; i >= 1; i--)
             {
-                if (newPrese.SectionProperties.SlidesCount(i) == 0)
+                if (newPresentation.SectionProperties.SlidesCount(i) == 0)
                 {
-                    newPrese.SectionProperties.Delete(i, true);
+                    newPresentation.SectionProperties.Delete(i, true);
                 }
             }
 
             // Save new presentation with correct type on chosen path, delete temp copy and close copied presentation
-            newPrese.SaveAs(targetPath, fileType, Microsoft.Office.Core.MsoTriState.msoTriStateMixed);
+            newPresentation.SaveAs(targetPath, fileType, Microsoft.Office.Core.MsoTriState.msoTriStateMixed);
             File.Delete(copyPath);
-            newPrese.Close();
+            newPresentation.Close();
 
             // If user chooses to open newly saved presentation, open it
             var openChoice = MessageBox.Show("Do you want to open it?", "Save Slides", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
@@ -116,13 +116,13 @@ namespace Veldato
         public static List<int> GetSlidesDiffList(PowerPoint.Slides allSlides, PowerPoint.SlideRange toRemoveSlides)
         {
             var slideIDsToRemove = new List<int>(); // List of all slides objects ids
-            foreach (PowerPoint.Slide Slide in allSlides)
+            foreach (PowerPoint.Slide slide in allSlides)
             {
-                slideIDsToRemove.Add(Slide.SlideID); // Populate list of slide objects ids
+                slideIDsToRemove.Add(slide.SlideID); // Populate list of slide objects ids
             }
-            foreach (PowerPoint.Slide Slide in toRemoveSlides)
+            foreach (PowerPoint.Slide slide in toRemoveSlides)
             {
-                slideIDsToRemove.RemoveAt(slideIDsToRemove.FindIndex(x => x == Slide.SlideID)); // Remove ids of selected slides
+                slideIDsToRemove.RemoveAt(slideIDsToRemove.FindIndex(x => x == slide.SlideID)); // Remove ids of selected slides
             }
             return slideIDsToRemove;
         }
@@ -287,10 +287,10 @@ namespace Veldato
         }
         private static void RemoveDoubleBlanksShape(PowerPoint.Shape shape)
         {
-            var regex = Regex.Matches(shape.TextFrame.TextRange.Text, "[^\\S\\r\\n\\v]{2,}");
+            var blankMatches = Regex.Matches(shape.TextFrame.TextRange.Text, "[^\\S\\r\\n\\v]{2,}");
             var matches = new List<string>();
 
-            foreach (Match item in regex)
+            foreach (Match item in blankMatches)
             {
                 matches.Add(item.Value);
             }
@@ -308,16 +308,16 @@ namespace Veldato
         public static void SaveNewVersion(PowerPoint.Application application)
         {
             var oldName = application.ActivePresentation.Name;
-            var regex = Regex.Match(oldName, @"[vV][0-9]{2}(\D|\b)");
-            if (!regex.Success)
+            var versionMatch = Regex.Match(oldName, @"[vV][0-9]{2}(\D|\b)");
+            if (!versionMatch.Success)
             {
                 MessageBox.Show("The file name has no version number!", "VeldatoToolkit", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
             }
-            var versionNumber = int.Parse(regex.Value.Substring(1,2));
+            var versionNumber = int.Parse(versionMatch.Value.Substring(1,2));
             versionNumber++;
             var newVersion = versionNumber.ToString().PadLeft(2, '0');
-            var newName = $"{application.ActivePresentation.Path}\\{oldName.Remove(regex.Index + 1, 2).Insert(regex.Index + 1, newVersion)}";
+            var newName = $"{application.ActivePresentation.Path}\\{oldName.Remove(versionMatch.Index + 1, 2).Insert(versionMatch.Index + 1, newVersion)}";
             if (File.Exists(newName))
             {
                 MessageBox.Show("The file already exists!", "VeldatoToolkit", MessageBoxButtons.OK, MessageBoxIcon.Error);

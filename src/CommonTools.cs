@@ -71,14 +71,14 @@ namespace Veldato
         public static List<int> SlidesDiffList(Slides allSlides, SlideRange toRemoveSlides)
         {
             List<int> slidesList = new List<int>();
-            foreach (Slide Slide in allSlides)
+            foreach (Slide slide in allSlides)
             {
-                slidesList.Add(Slide.SlideID);
+                slidesList.Add(slide.SlideID);
             }
 
-            foreach (Slide Slide in toRemoveSlides)
+            foreach (Slide slide in toRemoveSlides)
             {
-                slidesList.RemoveAt(slidesList.FindIndex(x => x == Slide.SlideID));
+                slidesList.RemoveAt(slidesList.FindIndex(x => x == slide.SlideID));
             }
             
             return slidesList;

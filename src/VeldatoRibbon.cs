@@ -92,9 +92,9 @@ namespace Veldato
         {
             if (this.selectedShapeRange != null)
             {
-                foreach (Shape Shape in this.selectedShapeRange)
+                foreach (Shape shape in this.selectedShapeRange)
                 {
-                    if (Shape.HasTextFrame == MsoTriState.msoTrue)
+                    if (shape.HasTextFrame == MsoTriState.msoTrue)
                         return true;
                 }
             }
@@ -103,9 +103,9 @@ namespace Veldato
             {
                 try
                 {
-                    foreach (Shape Shape in this.selectedShapeRange.GroupItems)
+                    foreach (Shape shape in this.selectedShapeRange.GroupItems)
                     {
-                        if (Shape.HasTextFrame == MsoTriState.msoTrue)
+                        if (shape.HasTextFrame == MsoTriState.msoTrue)
                             return true;
                     }
                 }
@@ -126,9 +126,9 @@ namespace Veldato
         {
             if (this.selectedShapeRange != null)
             {
-                foreach (Shape Shape in this.selectedShapeRange)
+                foreach (Shape shape in this.selectedShapeRange)
                 {
-                    if (Shape.HasTextFrame == MsoTriState.msoTrue)
+                    if (shape.HasTextFrame == MsoTriState.msoTrue)
                         return true;
                 }
             }
@@ -137,9 +137,9 @@ namespace Veldato
             {
                 try
                 {
-                    foreach (Shape Shape in this.selectedShapeRange.GroupItems)
+                    foreach (Shape shape in this.selectedShapeRange.GroupItems)
                     {
-                        if (Shape.HasTextFrame == MsoTriState.msoTrue)
+                        if (shape.HasTextFrame == MsoTriState.msoTrue)
                             return true;
                     }
                 }

@@ -79,7 +79,7 @@ namespace Veldato
             }
             else
             {
-                pickButton.Enabled = (selection.ShapeRange.Count == 1) ? true : false;
+                pickButton.Enabled = selection.ShapeRange.Count == 1;
                 setButton.Enabled = true;
             }
         }
@@ -87,16 +87,16 @@ namespace Veldato
 
         private void selectAllCheckBox_CheckedChanged(object sender, EventArgs e)
         {
-            positionCheckBox.Checked = selectAllCheckBox.Checked ? true : false;
-            sizeCheckBox.Checked = selectAllCheckBox.Checked ? true : false;
-            typeCheckBox.Checked = selectAllCheckBox.Checked ? true : false;
-            fillColorCheckBox.Checked = selectAllCheckBox.Checked ? true : false;
-            outlineCheckBox.Checked = selectAllCheckBox.Checked ? true : false;
-            styleCheckBox.Checked = selectAllCheckBox.Checked ? true : false;
-            anchorCheckBox.Checked = selectAllCheckBox.Checked ? true : false;
-            marginsCheckBox.Checked = selectAllCheckBox.Checked ? true : false;
-            lineSpacingCheckBox.Checked = selectAllCheckBox.Checked ? true : false;
-            bulletCheckBox.Checked = selectAllCheckBox.Checked ? true : false;
+            positionCheckBox.Checked = selectAllCheckBox.Checked;
+            sizeCheckBox.Checked = selectAllCheckBox.Checked;
+            typeCheckBox.Checked = selectAllCheckBox.Checked;
+            fillColorCheckBox.Checked = selectAllCheckBox.Checked;
+            outlineCheckBox.Checked = selectAllCheckBox.Checked;
+            styleCheckBox.Checked = selectAllCheckBox.Checked;
+            anchorCheckBox.Checked = selectAllCheckBox.Checked;
+            marginsCheckBox.Checked = selectAllCheckBox.Checked;
+            lineSpacingCheckBox.Checked = selectAllCheckBox.Checked;
+            bulletCheckBox.Checked = selectAllCheckBox.Checked;
         }
 
         private void uncheckSelectAll_CheckedChanged(object sender, EventArgs e)

@@ -46,7 +46,7 @@ namespace Veldato
             this.label3 = new System.Windows.Forms.Label();
             this.template1Name = new System.Windows.Forms.TextBox();
             this.saveButton = new System.Windows.Forms.Button();
-            this.tempalte2 = new System.Windows.Forms.GroupBox();
+            this.template2 = new System.Windows.Forms.GroupBox();
             this.label4 = new System.Windows.Forms.Label();
             this.template2Name = new System.Windows.Forms.TextBox();
             this.template2Readonly = new System.Windows.Forms.CheckBox();
@@ -63,7 +63,7 @@ namespace Veldato
             this.template3Filename = new System.Windows.Forms.Label();
             this.label9 = new System.Windows.Forms.Label();
             this.template1.SuspendLayout();
-            this.tempalte2.SuspendLayout();
+            this.template2.SuspendLayout();
             this.template3.SuspendLayout();
             this.SuspendLayout();
             // 
@@ -156,21 +156,21 @@ namespace Veldato
             this.saveButton.UseVisualStyleBackColor = true;
             this.saveButton.Click += new System.EventHandler(this.saveButton_Click);
             // 
-            // tempalte2
+            // template2
             // 
-            this.tempalte2.Controls.Add(this.label4);
-            this.tempalte2.Controls.Add(this.template2Name);
-            this.tempalte2.Controls.Add(this.template2Readonly);
-            this.tempalte2.Controls.Add(this.template2Enabled);
-            this.tempalte2.Controls.Add(this.browseButton2);
-            this.tempalte2.Controls.Add(this.template2Filename);
-            this.tempalte2.Controls.Add(this.label6);
-            this.tempalte2.Location = new System.Drawing.Point(20, 210);
-            this.tempalte2.Name = "tempalte2";
-            this.tempalte2.Size = new System.Drawing.Size(260, 150);
-            this.tempalte2.TabIndex = 0;
-            this.tempalte2.TabStop = false;
-            this.tempalte2.Text = "Template 2";
+            this.template2.Controls.Add(this.label4);
+            this.template2.Controls.Add(this.template2Name);
+            this.template2.Controls.Add(this.template2Readonly);
+            this.template2.Controls.Add(this.template2Enabled);
+            this.template2.Controls.Add(this.browseButton2);
+            this.template2.Controls.Add(this.template2Filename);
+            this.template2.Controls.Add(this.label6);
+            this.template2.Location = new System.Drawing.Point(20, 210);
+            this.template2.Name = "template2";
+            this.template2.Size = new System.Drawing.Size(260, 150);
+            this.template2.TabIndex = 0;
+            this.template2.TabStop = false;
+            this.template2.Text = "Template 2";
             // 
             // label4
             // 
@@ -320,14 +320,14 @@ namespace Veldato
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.Controls.Add(this.saveButton);
             this.Controls.Add(this.template3);
-            this.Controls.Add(this.tempalte2);
+            this.Controls.Add(this.template2);
             this.Controls.Add(this.template1);
             this.Name = "QuickTemplatesSettingsControl";
             this.Size = new System.Drawing.Size(300, 589);
             this.template1.ResumeLayout(false);
             this.template1.PerformLayout();
-            this.tempalte2.ResumeLayout(false);
-            this.tempalte2.PerformLayout();
+            this.template2.ResumeLayout(false);
+            this.template2.PerformLayout();
             this.template3.ResumeLayout(false);
             this.template3.PerformLayout();
             this.ResumeLayout(false);
@@ -337,7 +337,7 @@ namespace Veldato
         #endregion
 
         private System.Windows.Forms.Button saveButton;
-        private System.Windows.Forms.GroupBox tempalte2;
+        private System.Windows.Forms.GroupBox template2;
         private System.Windows.Forms.Label label4;
         private System.Windows.Forms.TextBox template2Name;
         private System.Windows.Forms.CheckBox template2Readonly;
